@@ -1,0 +1,5 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("DebugMonitorNET")]
+[assembly: AssemblyProduct("DebugMonitorNET")]
+[assembly: AssemblyVersion("1.0.0.0")]
