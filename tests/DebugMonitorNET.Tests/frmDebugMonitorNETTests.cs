@@ -56,9 +56,9 @@ namespace DebugMonitorNET.Tests
         [Test]
         public void Receive_ShowsTextMessagesTimestampedAndCountsAll()
         {
-            Send(0, Encoding.ASCII.GetBytes("ansi text"));
-            Send(8, Encoding.Unicode.GetBytes("unicode \u00fc text"));
-            Send(3, Encoding.ASCII.GetBytes("hidden"));
+            Send(0, "ansi text");
+            Send(8, "unicode \u00fc text");
+            Send(3, "hidden");
 
             Tick();
             Assert.AreEqual("3", Get<Label>("lblWaitingMessages").Text);
@@ -176,8 +176,9 @@ namespace DebugMonitorNET.Tests
             get { return Get<TextBox>("txtMessageProtokoll"); }
         }
 
-        private void Send(int type, byte[] text)
+        private void Send(int type, string value)
         {
+            byte[] text = type == 8 ? Encoding.Unicode.GetBytes(value) : Encoding.ASCII.GetBytes(value);
             byte[] message = new byte[4 + text.Length];
             message[0] = (byte)type;
             message[1] = (byte)(type >> 8);
@@ -188,7 +189,7 @@ namespace DebugMonitorNET.Tests
 
         private void SendAndTick(int type, string text)
         {
-            Send(type, type == 8 ? Encoding.Unicode.GetBytes(text) : Encoding.ASCII.GetBytes(text));
+            Send(type, text);
             Tick();
         }
 
