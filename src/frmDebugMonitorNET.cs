@@ -157,7 +157,7 @@ namespace DebugMonitorNET
             uint MsgCount = 0;
             ret = oMS.CheckMailslot(out nextSize, out count);
             // On an error the tick returns early and keeps the previous interval.
-            if (ret == 0) lblWaitingMessages.Text = nextSize.ToString();
+            if (ret == 0) lblWaitingMessages.Text = count.ToString();
             else
             {
                 lblWaitingMessages.Text = "Error";
@@ -165,11 +165,11 @@ namespace DebugMonitorNET
             }
 
             // if >1 message is waiting wait just 1ms to be as fast as possible, otherwise wait 100ms
-            if (nextSize > 1) timer1.Interval = 1;
+            if (count > 1) timer1.Interval = 1;
             else timer1.Interval = 100;
 
             // Each pass reads one message. The loop stops on a read error, after 10 reads, or
-            // after the first read when nextSize is 10 or less.
+            // after the first read when 10 or fewer messages are waiting.
             if (nextSize != 0)
                 while (true)
                 {
@@ -215,7 +215,7 @@ namespace DebugMonitorNET
                         MsgCount++;
                         // The counters and title are refreshed only on this path, not when the
                         // loop ends on a read error.
-                        if ((MsgCount >= 10) || (nextSize <= 10))
+                        if ((MsgCount >= 10) || (count <= 10))
                         {
                             //update message count
                             lblMessageCount.Text = m_MessageCount.ToString();

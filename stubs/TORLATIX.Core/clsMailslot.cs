@@ -28,10 +28,10 @@ namespace TORLATIX.Core.Comm
             return 0;
         }
 
-        public int CheckMailslot(out uint messageCount, out uint nextSize)
+        public int CheckMailslot(out uint nextSize, out uint messageCount)
         {
-            messageCount = 0;
             nextSize = 0;
+            messageCount = 0;
             if (m_Socket == null) return 1;
 
             // Available is the size of the next datagram, so each one is received whole.

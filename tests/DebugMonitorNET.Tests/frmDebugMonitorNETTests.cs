@@ -62,6 +62,7 @@ namespace DebugMonitorNET.Tests
 
             Tick();
             Assert.AreEqual("3", Get<Label>("lblWaitingMessages").Text);
+            Assert.AreEqual("1", Get<Label>("lblMessageCount").Text);
             Assert.AreEqual(1, Get<Timer>("timer1").Interval);
             Tick();
             Tick();
